@@ -151,6 +151,7 @@ public class GameTests
 		Play("60 Horizontal=-1 Joystick1Button0");
 		Assert.Equal(0, Find("PlayerOne").transform.position.x, 2);
 		Assert.Equal(-2, Find("PlayerOne").transform.position.y, 2);
+		Assert.Null(Find("Jump(Clone)"));
 		Play("121");
 		Assert.False(One.stunned);
 		Assert.False(Find("PlayerOne").GetComponent<Rigidbody2D>().isKinematic);
@@ -199,10 +200,13 @@ public class GameTests
 	public void LettingGoOrJumpingStopsEating()
 	{
 		Stage();
-		Play("60 Horizontal=1", "200 Joystick1Button4", "1", "200 Joystick1Button4");
-		Assert.False(GameConstants.GameOver);
+		Play("60 Horizontal=1", "200 Joystick1Button4", "1");
+		Animator anim = Find("PlayerOne").GetComponent<Animator>();
+		Assert.False(anim.bools["Eating"]);
+		Play("1 Joystick1Button4");
+		Assert.True(anim.bools["Eating"]);
 		Play("1 Joystick1Button4 Joystick1Button0");
-		Assert.False(Find("PlayerOne").GetComponent<Animator>().bools["Eating"]);
+		Assert.False(anim.bools["Eating"]);
 	}
 
 	[Fact]
