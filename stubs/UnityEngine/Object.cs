@@ -155,8 +155,7 @@ public class Transform : Component
 			{
 				return localPosition;
 			}
-			Vector3 scale = parent.lossyScale;
-			return parent.position + new Vector3(localPosition.x * scale.x, localPosition.y * scale.y, localPosition.z * scale.z);
+			return parent.position + Scale(localPosition, parent.lossyScale);
 		}
 		set
 		{
@@ -179,9 +178,13 @@ public class Transform : Component
 			{
 				return localScale;
 			}
-			Vector3 scale = parent.lossyScale;
-			return new Vector3(localScale.x * scale.x, localScale.y * scale.y, localScale.z * scale.z);
+			return Scale(localScale, parent.lossyScale);
 		}
+	}
+
+	private static Vector3 Scale(Vector3 a, Vector3 b)
+	{
+		return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 	}
 
 	public void Rotate(Vector3 eulers)

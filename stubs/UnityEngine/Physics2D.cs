@@ -50,9 +50,10 @@ public class BoxCollider2D : Collider2D
 		{
 			for (Transform t = transform; t != null; t = t.parent)
 			{
-				if (t.GetComponent<Rigidbody2D>() != null)
+				Rigidbody2D found = t.rigidbody2D;
+				if (found != null)
 				{
-					return t.GetComponent<Rigidbody2D>();
+					return found;
 				}
 			}
 			return null;
