@@ -6,7 +6,7 @@ the child scripts. that way it's less code and easy to find where things are*/
 public class PlayerController : MonoBehaviour {
 
 	//unique attributes
-	public float speed = 3;
+	public float speed = GameConstants.PlayerSpeed;
 	public GameObject fork;
 	public GameObject halo;
 	public int gravyCount = 100;
@@ -108,7 +108,7 @@ public class PlayerController : MonoBehaviour {
 				{
 					if (!gravyPickUp)
 					{
-						speed = 3;
+						speed = GameConstants.PlayerSpeed;
 					}
 				}
 			}
@@ -207,9 +207,9 @@ public class PlayerController : MonoBehaviour {
 	{
 		if (gravyCount > 0)
 		{
-			if((((float)gravyCount/(float)100) * 100) % 5 == 0)
+			if((((float)gravyCount/100) * 100) % 5 == 0)
 			{
-				gravyMeter.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/GravyMeter/cd_" + (((float)gravyCount/(float)100) * 100 / 5 * 5).ToString() + "_red") ;
+				gravyMeter.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/GravyMeter/cd_" + (((float)gravyCount/100) * 100 / 5 * 5).ToString() + "_red") ;
 			}
 		}
 		else
