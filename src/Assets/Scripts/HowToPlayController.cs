@@ -24,7 +24,7 @@ public class HowToPlayController : MonoBehaviour {
 		if (changePage){
 			if(Input.GetKeyDown(KeyCode.Joystick1Button7) || Input.GetKeyDown(KeyCode.Joystick2Button7))
 			{
-				string rand = UnityEngine.Random.Range(1,4).ToString();
+				string rand = Random.Range(1,4).ToString();
 				Application.LoadLevel("Stage" + rand);
 			}
 		}

@@ -63,7 +63,7 @@ public class MovingLetters : MonoBehaviour {
 		if (fading)
 		{
 			Color tmpcolor = GetComponent<SpriteRenderer>().color;
-			tmpcolor = new Color(r_bg, g_bg, b_bg, tmpcolor.a - Time.deltaTime/1f);
+			tmpcolor = new Color(r_bg, g_bg, b_bg, tmpcolor.a - Time.deltaTime);
 			GetComponent<SpriteRenderer>().color = tmpcolor;
 			if (tmpcolor.a <= 0.1)
 			{
@@ -77,7 +77,7 @@ public class MovingLetters : MonoBehaviour {
 	float FindDistance()
 	{
 		Vector3 currPos = transform.position;
-		return Mathf.Sqrt((Mathf.Pow(currPos.x - initialX, 2)) + Mathf.Pow( transform.position.y - initialY, 2));
+		return Mathf.Sqrt((Mathf.Pow(currPos.x - initialX, 2)) + Mathf.Pow(currPos.y - initialY, 2));
 	}
 
 	void Move()
