@@ -32,15 +32,15 @@ public class PlayerOneController : PlayerController {
 
 				GameConstants.PlayerOneScore++;
 
-				GameObject dHUD = GameObject.FindGameObjectWithTag("HUD");
-				dHUD.transform.position = new Vector3(0, 0 ,0);
+				GameObject hud = GameObject.FindGameObjectWithTag("HUD");
+				hud.transform.position = new Vector3(0, 0 ,0);
 
-				GameObject tmp = GameObject.FindGameObjectWithTag("EndGameText");
-				tmp.GetComponent<GUIText>().text = "Player 1 wins this round!!" ;
+				GameObject endGameText = GameObject.FindGameObjectWithTag("EndGameText");
+				endGameText.GetComponent<GUIText>().text = "Player 1 wins this round!!" ;
 
 				if (GameConstants.PlayerOneScore >= 3)
 				{
-					tmp.GetComponent<GUIText>().text = "Player 1 wins " + GameConstants.PlayerOneScore + "-" + GameConstants.PlayerTwoScore + "!!" ;
+					endGameText.GetComponent<GUIText>().text = "Player 1 wins " + GameConstants.PlayerOneScore + "-" + GameConstants.PlayerTwoScore + "!!" ;
 
 				}
 

@@ -32,16 +32,16 @@ public class PlayerTwoController : PlayerController {
 				GameConstants.PlayerTwoScore++;
 
 
-				GameObject dHUD = GameObject.FindGameObjectWithTag("HUD");
-				dHUD.transform.position = new Vector3(0, 0 ,0);
+				GameObject hud = GameObject.FindGameObjectWithTag("HUD");
+				hud.transform.position = new Vector3(0, 0 ,0);
 
-				GameObject tmp = GameObject.FindGameObjectWithTag("EndGameText");
-				tmp.GetComponent<GUIText>().text = "Player 2 wins this round!!" ;
+				GameObject endGameText = GameObject.FindGameObjectWithTag("EndGameText");
+				endGameText.GetComponent<GUIText>().text = "Player 2 wins this round!!" ;
 
 				if (GameConstants.PlayerTwoScore >= 3)
 				{
 					
-					tmp.GetComponent<GUIText>().text = "Player 2 wins " + GameConstants.PlayerTwoScore + "-" + GameConstants.PlayerOneScore + "!!" ;
+					endGameText.GetComponent<GUIText>().text = "Player 2 wins " + GameConstants.PlayerTwoScore + "-" + GameConstants.PlayerOneScore + "!!" ;
 					
 				}
 
